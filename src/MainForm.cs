@@ -46,7 +46,7 @@ namespace DorvaNo
 		internal int CompletedCount;
 		internal string CurrentFile;
 		internal string CurrentUrl;
-		internal U Archive;
+		internal ArchiveExtractor Archive;
 		internal string TempPath;
 		internal string BackupPath;
 		internal Point DragOffset;
