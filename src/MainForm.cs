@@ -1,7 +1,10 @@
 using System;
 using System.Drawing;
+using System.IO;
+using System.Net;
 using System.Runtime.CompilerServices;
 using System.Runtime.InteropServices;
+using System.Threading.Tasks;
 using System.Windows.Forms;
 
 namespace DorvaNo
@@ -89,6 +92,132 @@ namespace DorvaNo
 		internal Label WarningLabel;
 		internal TextBox ProxyTextBox;
 		internal Label FooterLabel;
+		public MainForm()
+		{
+			FormBorderStyle = FormBorderStyle.None;
+			ClientSize = new Size(480, 300);
+			ProgName = Application.ProductName;
+			TitleBarPanel = new Panel { Dock = DockStyle.Top, Height = 30, BackColor = Color.SteelBlue };
+			CaptionLabel = new Label { Text = ProgName, Location = new Point(8, 8), AutoSize = true, ForeColor = Color.White };
+			CloseButton = new Button { Text = "X", Dock = DockStyle.Right, Width = 30 };
+			OutputPathBox = new TextBox { Bounds = new Rectangle(10, 40, 370, 25) };
+			BrowseButton = new Button { Text = "Browse...", Bounds = new Rectangle(390, 38, 80, 25) };
+			StartButton = new Button { Text = "Start", Bounds = new Rectangle(10, 70, 80, 25) };
+			CancelButton = new Button { Text = "Cancel", Bounds = new Rectangle(100, 70, 80, 25), Enabled = false };
+			ProgressLabel = new Label { Bounds = new Rectangle(200, 75, 270, 20) };
+			StatusLabel = new Label { Bounds = new Rectangle(10, 100, 460, 20) };
+			LogTextBox = new RichTextBox { Bounds = new Rectangle(10, 125, 460, 165), ReadOnly = true };
+			TitleBarPanel.Controls.AddRange(new Control[] { CaptionLabel, CloseButton });
+			Controls.AddRange(new Control[] { TitleBarPanel, OutputPathBox, BrowseButton, StartButton, CancelButton, ProgressLabel, StatusLabel, LogTextBox });
+			TitleBarPanel.MouseDown += TitleBar_MouseDown;
+			CaptionLabel.MouseDown += TitleBar_MouseDown;
+			CloseButton.Click += (sender, e) => Close();
+			BrowseButton.Click += (sender, e) =>
+			{
+				using (var dialog = new FolderBrowserDialog())
+				{
+					if (dialog.ShowDialog() == DialogResult.OK)
+					{
+						OutputPathBox.Text = dialog.SelectedPath;
+					}
+				}
+			};
+			StartButton.Click += StartButton_Click;
+			CancelButton.Click += (sender, e) => IsCancelled = true;
+		}
+		internal void TitleBar_MouseDown(object sender, MouseEventArgs e)
+		{
+			if (e.Button == MouseButtons.Left)
+			{
+				ReleaseCapture();
+				SendMessageA(Handle, WM_NCLBUTTONDOWN, HTCAPTION, 0);
+			}
+		}
+		internal async Task<bool> Download(string name, string path)
+		{
+			for (RetryCount = 0; RetryCount < 3; RetryCount++)
+			{
+				foreach (string url in ServerUrls)
+				{
+					CurrentUrl = url + name;
+					try
+					{
+						using (var client = new WebClient())
+						{
+							await client.DownloadFileTaskAsync(CurrentUrl, path);
+						}
+						ServerUrl = url;
+						return true;
+					}
+					catch (Exception ex)
+					{
+						LogTextBox.AppendText(CurrentUrl + ": " + ex.Message + "\n");
+					}
+				}
+			}
+			return false;
+		}
+		internal async void StartButton_Click(object sender, EventArgs e)
+		{
+			GamePath = OutputPathBox.Text;
+			if (!Directory.Exists(GamePath))
+			{
+				StatusLabel.Text = "No such folder: " + GamePath;
+				return;
+			}
+			IsRunning = true;
+			IsCancelled = false;
+			IsPatched = false;
+			StartButton.Enabled = !IsRunning;
+			CancelButton.Enabled = IsRunning;
+			StatusLabel.Text = "Downloading...";
+			TempPath = Path.Combine(Path.GetTempPath(), "patch.zip");
+			if (await Download("patch.zip", TempPath))
+			{
+				BackupPath = Path.Combine(GamePath, "backup");
+				using (var file = File.OpenRead(TempPath))
+				{
+					Archive = new ArchiveExtractor(file);
+					TotalCount = Archive.Entries.Count;
+					CompletedCount = 0;
+					foreach (var entry in Archive.Entries)
+					{
+						if (IsCancelled)
+						{
+							break;
+						}
+						CurrentFile = entry.Name;
+						string target = Path.Combine(GamePath, CurrentFile);
+						Directory.CreateDirectory(Path.GetDirectoryName(target));
+						if (!CurrentFile.EndsWith("/"))
+						{
+							if (File.Exists(target))
+							{
+								string backup = Path.Combine(BackupPath, CurrentFile);
+								Directory.CreateDirectory(Path.GetDirectoryName(backup));
+								File.Copy(target, backup, true);
+							}
+							using (var output = File.Create(target))
+							{
+								await Task.Run(() => entry.Data.CopyTo(output));
+							}
+						}
+						CompletedCount++;
+						LogTextBox.AppendText(CurrentFile + "\n");
+						ProgressLabel.Text = CompletedCount + " / " + TotalCount;
+					}
+				}
+				IsPatched = CompletedCount == TotalCount;
+				StatusLabel.Text = IsPatched ? "Done" : "Cancelled";
+			}
+			else
+			{
+				StatusLabel.Text = "Download failed";
+			}
+			IsRunning = false;
+			StartButton.Enabled = !IsRunning;
+			CancelButton.Enabled = IsRunning;
+		}
 		/// <summary>
 		/// Sending WM_NCLBUTTONDOWN with HTCAPTION makes Windows start moving the window as if its
 		/// title bar were pressed; the mouse capture has to be released first.
