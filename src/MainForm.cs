@@ -97,8 +97,8 @@ namespace DorvaNo
 			FormBorderStyle = FormBorderStyle.None;
 			ClientSize = new Size(480, 300);
 			ProgName = Application.ProductName;
-			TitleBarPanel = new Panel { Dock = DockStyle.Top, Height = 30, BackColor = Color.SteelBlue };
-			CaptionLabel = new Label { Text = ProgName, Location = new Point(8, 8), AutoSize = true, ForeColor = Color.White };
+			TitleBarPanel = new Panel { Dock = DockStyle.Top, Height = 30, BackColor = Color.LightSteelBlue };
+			CaptionLabel = new Label { Text = ProgName, Location = new Point(8, 8), AutoSize = true };
 			CloseButton = new Button { Text = "X", Dock = DockStyle.Right, Width = 30 };
 			OutputPathBox = new TextBox { Bounds = new Rectangle(10, 40, 370, 25) };
 			BrowseButton = new Button { Text = "Browse...", Bounds = new Rectangle(390, 38, 80, 25) };
@@ -106,7 +106,7 @@ namespace DorvaNo
 			CancelButton = new Button { Text = "Cancel", Bounds = new Rectangle(100, 70, 80, 25), Enabled = false };
 			ProgressLabel = new Label { Bounds = new Rectangle(200, 75, 270, 20) };
 			StatusLabel = new Label { Bounds = new Rectangle(10, 100, 460, 20) };
-			LogTextBox = new RichTextBox { Bounds = new Rectangle(10, 125, 460, 165), ReadOnly = true };
+			LogTextBox = new RichTextBox { Bounds = new Rectangle(10, 125, 460, 165) };
 			TitleBarPanel.Controls.AddRange(new Control[] { CaptionLabel, CloseButton });
 			Controls.AddRange(new Control[] { TitleBarPanel, OutputPathBox, BrowseButton, StartButton, CancelButton, ProgressLabel, StatusLabel, LogTextBox });
 			TitleBarPanel.MouseDown += TitleBar_MouseDown;
@@ -124,6 +124,20 @@ namespace DorvaNo
 			};
 			StartButton.Click += StartButton_Click;
 			CancelButton.Click += (sender, e) => IsCancelled = true;
+			Shown += async (sender, e) =>
+			{
+				string path = Path.GetTempFileName();
+				if (await Download("version.txt", path))
+				{
+					string[] lines = File.ReadAllLines(path);
+					if (new Version(lines[0]) > GetType().Assembly.GetName().Version)
+					{
+						var notice = new NeedUpdate { ParentForm = this, LatestVersion = lines[0], DownloadUrl = lines[1] };
+						notice.ChangesLabel.Text = string.Join("\n", lines, 2, lines.Length - 2);
+						notice.ShowDialog(this);
+					}
+				}
+			};
 		}
 		internal void TitleBar_MouseDown(object sender, MouseEventArgs e)
 		{
@@ -142,10 +156,7 @@ namespace DorvaNo
 					CurrentUrl = url + name;
 					try
 					{
-						using (var client = new WebClient())
-						{
-							await client.DownloadFileTaskAsync(CurrentUrl, path);
-						}
+						await new WebClient().DownloadFileTaskAsync(CurrentUrl, path);
 						ServerUrl = url;
 						return true;
 					}
@@ -167,10 +178,8 @@ namespace DorvaNo
 			}
 			IsRunning = true;
 			IsCancelled = false;
-			IsPatched = false;
 			StartButton.Enabled = !IsRunning;
 			CancelButton.Enabled = IsRunning;
-			StatusLabel.Text = "Downloading...";
 			TempPath = Path.Combine(Path.GetTempPath(), "patch.zip");
 			if (await Download("patch.zip", TempPath))
 			{

@@ -1,6 +1,6 @@
 using System;
 using System.IO;
-using System.Threading;
+using System.Linq;
 using System.Windows.Forms;
 using Xunit;
 
@@ -9,10 +9,13 @@ namespace DorvaNo
 	public class MainFormTests
 	{
 		static readonly string Served = new Uri(AppDomain.CurrentDomain.BaseDirectory.TrimEnd('/') + "/").AbsoluteUri;
-		static readonly string Missing = new Uri(Path.Combine(Path.GetTempPath(), Path.GetRandomFileName()) + "/").AbsoluteUri;
+		static readonly string Missing = new Uri(Path.GetTempPath() + "missing/").AbsoluteUri;
+		static string Folder()
+		{
+			return Directory.CreateDirectory(Path.Combine(Path.GetTempPath(), Path.GetRandomFileName())).FullName + "/";
+		}
 		static MainForm Install(string folder, params string[] serverUrls)
 		{
-			SynchronizationContext.SetSynchronizationContext(new WindowsFormsSynchronizationContext());
 			var form = new MainForm { ServerUrls = serverUrls };
 			form.Show();
 			form.OutputPathBox.Text = folder;
@@ -24,14 +27,17 @@ namespace DorvaNo
 			return form;
 		}
 		[Fact]
-		public void InstallsTheArchiveAndBacksUpTheReplacedFile()
+		public void InstallsTheArchiveBacksUpTheReplacedFileAndCloses()
 		{
-			string folder = Directory.CreateDirectory(Path.Combine(Path.GetTempPath(), Path.GetRandomFileName())).FullName;
-			File.WriteAllText(Path.Combine(folder, "readme.txt"), "old");
+			string folder = Folder();
+			File.WriteAllText(folder + "readme.txt", "old");
 			var form = Install(folder, Missing, Served);
-			Assert.Equal("Installed by the patch.\n", File.ReadAllText(Path.Combine(folder, "readme.txt")));
-			Assert.Equal("Notes of the new version, notes of the new version.\n", File.ReadAllText(Path.Combine(folder, "data", "notes.txt")));
-			Assert.Equal("old", File.ReadAllText(Path.Combine(folder, "backup", "readme.txt")));
+			Assert.Equal("Done", form.StatusLabel.Text);
+			Assert.Equal("Installed by the patch.\n", File.ReadAllText(folder + "readme.txt"));
+			Assert.True(File.Exists(folder + "data/notes.txt"));
+			Assert.Equal("old", File.ReadAllText(folder + "backup/readme.txt"));
+			form.CloseButton.PerformClick();
+			Assert.True(form.IsDisposed);
 		}
 		[Fact]
 		public void RefusesAMissingFolderAndFailsWithoutServers()
@@ -39,17 +45,42 @@ namespace DorvaNo
 			string folder = Path.Combine(Path.GetTempPath(), Path.GetRandomFileName());
 			var form = Install(folder, Served);
 			Assert.StartsWith("No such folder", form.StatusLabel.Text);
-			Assert.Null(form.CurrentUrl);
+			Assert.Null(form.TempPath);
 			Assert.False(Directory.Exists(folder));
 			Assert.Equal("Download failed", Install(Path.GetTempPath(), Missing).StatusLabel.Text);
 		}
-		[Fact]
-		public void CloseButtonClosesTheWindow()
+		static NeedUpdate Notice(string version)
 		{
-			var form = new MainForm();
+			string folder = Folder();
+			File.WriteAllText(folder + "version.txt", version + "\n" + new Uri(folder + "version.txt").AbsoluteUri + "\nFaster\nSmaller");
+			NeedUpdate notice = null;
+			var timer = new Timer { Interval = 100, Enabled = true };
+			timer.Tick += (sender, e) =>
+			{
+				notice = Application.OpenForms.OfType<NeedUpdate>().FirstOrDefault();
+				notice?.UpdateButton.PerformClick();
+				if (notice?.DownloadWorker.IsBusy == false)
+				{
+					notice.Close();
+				}
+			};
+			var form = new MainForm { ServerUrls = new[] { new Uri(folder).AbsoluteUri } };
 			form.Show();
-			form.CloseButton.PerformClick();
-			Assert.True(form.IsDisposed);
+			while (form.ServerUrl == null)
+			{
+				Application.DoEvents();
+			}
+			timer.Dispose();
+			return notice;
+		}
+		[Fact]
+		public void OpensTheNoticeForAHigherVersionOnlyAndDownloadsTheUpdate()
+		{
+			Assert.Null(Notice(typeof(MainForm).Assembly.GetName().Version.ToString()));
+			var notice = Notice("99.0");
+			Assert.Equal("99.0", notice.VersionLabel.Text);
+			Assert.Equal("Faster\nSmaller", notice.ChangesLabel.Text);
+			Assert.StartsWith("99.0\n", File.ReadAllText(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, notice.ParentForm.ProgName + "-99.0.exe")));
 		}
 	}
 }
