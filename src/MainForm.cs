@@ -231,14 +231,12 @@ namespace DorvaNo
 		/// Sending WM_NCLBUTTONDOWN with HTCAPTION makes Windows start moving the window as if its
 		/// title bar were pressed; the mouse capture has to be released first.
 		/// </summary>
-		[MethodImpl(MethodImplOptions.NoInlining)]
 		[DllImport("user32", EntryPoint = "SendMessageA")]
 		public static extern void SendMessageA(IntPtr hWnd, int wMsg, int wParam, int lParam);
 		/// <summary>
 		/// Frees the mouse capture held by the control under the cursor.
 		/// </summary>
 		[DllImport("user32", CharSet = CharSet.None, EntryPoint = "ReleaseCapture")]
-		[MethodImpl(MethodImplOptions.NoInlining)]
 		public static extern void ReleaseCapture();
 	}
 }
